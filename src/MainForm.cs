@@ -17,7 +17,7 @@ namespace CRM.Solution.Import.Status
         #region Attributes
 
         private JobItem CurrentJob;
-        private List<JobItem> JobItems;
+        private List<JobItem> JobItems = new List<JobItem>();
         private IOrganizationService OrganizationService;
 
         private readonly BackgroundWorker BgWorkerCurrentJob;
@@ -240,6 +240,7 @@ namespace CRM.Solution.Import.Status
                 if (MessageBox.Show(ex.Message, "Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
                 {
                     LoadCurrentImportJob();
+                    return;
                 }
             }
 
@@ -280,8 +281,8 @@ namespace CRM.Solution.Import.Status
 
         /// <summary>
         /// One polling step, run on a worker thread. It stores the fresh progress on CurrentJob,
-        /// then blocks for the check interval. The completion handler restarts the worker, so each
-        /// cycle is a fetch, a wait and a UI refresh.
+        /// then blocks for the check interval. The completion handler restarts the worker until the
+        /// progress reaches 100, so each cycle is a fetch, a wait and a UI refresh.
         /// </summary>
         private void GetProgress(Guid importId)
         {
@@ -341,7 +342,7 @@ namespace CRM.Solution.Import.Status
             // starts.
             Application.DoEvents();
 
-            if (!BgWorkerCurrentJobProgress.IsBusy)
+            if (CurrentJob.Progress != 100 && !BgWorkerCurrentJobProgress.IsBusy)
             {
                 BgWorkerCurrentJobProgress.RunWorkerAsync();
             }

@@ -159,6 +159,18 @@ namespace CRM.Solution.Import.Status.Tests
         }
 
         [Fact]
+        public void JobProgressTabStopsPollingAfterTheRefreshAtOneHundred()
+        {
+            Open(Job(Running, null, "100", "<importexportxml status='Processing' />"));
+            PumpUntil(() => ProgressText == "100.00%");
+
+            WriteOrganization(Job(Running, null, "50", "<importexportxml status='Processing' />"));
+            Pump(500);
+
+            Assert.Equal("100.00%", ProgressText);
+        }
+
+        [Fact]
         public void TryAgainLoadsTheJobProgressTabAgain()
         {
             Open(Job(Done, "2026-12-01", "100", Manifest("success", "")));
