@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using CRM.Solution.Import.Status.Properties;
@@ -51,7 +53,7 @@ namespace CRM.Solution.Import.Status
             txtOrgUrl.Text = Settings.Default.OrgUrl;
             txtDomain.Text = Settings.Default.Domain;
             txtLogin.Text = Settings.Default.Login;
-            txtPassword.Text = Settings.Default.Password;
+            txtPassword.Text = UnprotectPassword(Settings.Default.Password);
             txtCheckInterval.Text = Settings.Default.CheckInterval.ToString();
 
             progressBarJob.Minimum = 0;
@@ -96,6 +98,23 @@ namespace CRM.Solution.Import.Status
             var conn = string.Format("Url={0}; Domain={1}; Username={2}; Password={3}", txtOrgUrl.Text, txtDomain.Text,
                                 txtLogin.Text, txtPassword.Text);
             return conn;
+        }
+
+        /// <summary>
+        /// The password is kept encrypted for the current user in the settings. A value that does
+        /// not decrypt, saved before it was encrypted, is taken as typed and saved back encrypted.
+        /// </summary>
+        private static string UnprotectPassword(string value)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null,
+                                                                       DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return value;
+            }
         }
 
         /// <summary>
@@ -566,7 +585,8 @@ namespace CRM.Solution.Import.Status
 
         private void txtPassword_TextChanged(object sender, EventArgs e)
         {
-            Settings.Default.Password = txtPassword.Text;
+            Settings.Default.Password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(txtPassword.Text), null,
+                                                                                     DataProtectionScope.CurrentUser));
             Settings.Default.Save();
         }
 

@@ -131,6 +131,7 @@ namespace CRM.Solution.Import.Status.Tests
             }
             Find<TextBox>(first, "txtCheckInterval").Text = "1500";
             Find<TextBox>(first, "txtCheckInterval").Text = "1500 ms";
+            Assert.NotEqual("txtPassword value", Settings.Default.Password);
 
             Settings.Default.Reload();
             var next = new MainForm();
