@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data.Common;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -94,9 +95,12 @@ namespace CRM.Solution.Import.Status
                 return string.Empty;
             }
 
-            // The values go into the string as typed, with no escaping.
-            var conn = string.Format("Url={0}; Domain={1}; Username={2}; Password={3}", txtOrgUrl.Text, txtDomain.Text,
-                                txtLogin.Text, txtPassword.Text);
+            // The builder quotes a value that holds ';', '=' or quotes, so it stays one value.
+            var conn = new DbConnectionStringBuilder
+                {
+                    { "Url", txtOrgUrl.Text }, { "Domain", txtDomain.Text },
+                    { "Username", txtLogin.Text }, { "Password", txtPassword.Text }
+                }.ConnectionString;
             return conn;
         }
 

@@ -1,6 +1,7 @@
 // Stub of Microsoft.Xrm.Client.CrmConnection (no registry here serves that assembly): keeps the
 // Url of a "Key=Value; Key=Value" connection string, which the stand-in OrganizationService reads.
 using System;
+using System.Data.Common;
 
 namespace Microsoft.Xrm.Client
 {
@@ -12,16 +13,8 @@ namespace Microsoft.Xrm.Client
 
         public static CrmConnection Parse(string connectionString)
         {
-            var connection = new CrmConnection();
-            foreach (var part in connectionString.Split(';'))
-            {
-                var index = part.IndexOf('=');
-                if (index > 0 && part.Substring(0, index).Trim() == "Url")
-                {
-                    connection.Url = part.Substring(index + 1).Trim();
-                }
-            }
-            return connection;
+            var values = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            return new CrmConnection { Url = (string)values["Url"] };
         }
     }
 }

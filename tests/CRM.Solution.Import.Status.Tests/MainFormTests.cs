@@ -191,6 +191,7 @@ namespace CRM.Solution.Import.Status.Tests
             Open(Job(Done, "2026-12-01 09:20", "100", Manifest("success", "")),
                  Job(Running, null, "42.75", "<importexportxml status='Processing' />"),
                  Job(Failed, "2026-11-28 16:41", "12.5", Manifest("failure", "A missing component")));
+            Find<TextBox>(form, "txtPassword").Text = "se;cret";
 
             SelectTab(1);
             PumpUntil(() => StatusText == "3 job(s) loaded!");
