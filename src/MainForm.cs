@@ -278,6 +278,15 @@ namespace CRM.Solution.Import.Status
 
         private void bgWorkerCurrentJob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // An error thrown outside the query's try, such as a connection string that does not
+            // parse, leaves CurrentJob as it was: report it instead.
+            if (e.Error != null)
+            {
+                UpdateStripStatus(string.Format("Failed to retrieve results! ({0})", e.Error.Message), 100);
+                CanTryAgain(true);
+                return;
+            }
+
             if (CurrentJob == null)
             {
                 UpdateStripStatus("Job not found !", 100);
@@ -479,6 +488,13 @@ namespace CRM.Solution.Import.Status
 
         private void BgWorkerJobsOnRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs runWorkerCompletedEventArgs)
         {
+            if (runWorkerCompletedEventArgs.Error != null)
+            {
+                UpdateStripStatus(string.Format("Failed to retrieve results! ({0})", runWorkerCompletedEventArgs.Error.Message), 100);
+                CanTryAgain(true);
+                return;
+            }
+
             if (JobItems.Count > 0)
             {
                 // CompletedOn holds text, so rows are sorted as strings. Jobs without a completion
