@@ -40,7 +40,7 @@ namespace CRM.Solution.Import.Status
             this.tabSettings = new System.Windows.Forms.TabPage();
             this.groupBoxProgSettings = new System.Windows.Forms.GroupBox();
             this.txtCheckInterval = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.lblCheckInterval = new System.Windows.Forms.Label();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripProgressBar = new System.Windows.Forms.ToolStripProgressBar();
             this.toolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -266,7 +266,7 @@ namespace CRM.Solution.Import.Status
             // groupBoxProgSettings
             // 
             this.groupBoxProgSettings.Controls.Add(this.txtCheckInterval);
-            this.groupBoxProgSettings.Controls.Add(this.label4);
+            this.groupBoxProgSettings.Controls.Add(this.lblCheckInterval);
             this.groupBoxProgSettings.Location = new System.Drawing.Point(8, 176);
             this.groupBoxProgSettings.Name = "groupBoxProgSettings";
             this.groupBoxProgSettings.Size = new System.Drawing.Size(915, 81);
@@ -282,14 +282,14 @@ namespace CRM.Solution.Import.Status
             this.txtCheckInterval.TabIndex = 1;
             this.txtCheckInterval.TextChanged += new System.EventHandler(this.txtCheckInterval_TextChanged);
             // 
-            // label4
+            // lblCheckInterval
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(19, 34);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(81, 13);
-            this.label4.TabIndex = 0;
-            this.label4.Text = "Check interval :";
+            this.lblCheckInterval.AutoSize = true;
+            this.lblCheckInterval.Location = new System.Drawing.Point(19, 34);
+            this.lblCheckInterval.Name = "lblCheckInterval";
+            this.lblCheckInterval.Size = new System.Drawing.Size(81, 13);
+            this.lblCheckInterval.TabIndex = 0;
+            this.lblCheckInterval.Text = "Check interval :";
             // 
             // statusStrip
             // 
@@ -383,6 +383,6 @@ namespace CRM.Solution.Import.Status
         private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton;
         private System.Windows.Forms.GroupBox groupBoxProgSettings;
         private System.Windows.Forms.TextBox txtCheckInterval;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lblCheckInterval;
     }
 }
