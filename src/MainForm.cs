@@ -210,14 +210,14 @@ namespace CRM.Solution.Import.Status
 
             UpdateStripStatus("Querying for import job ...");
 
-            var queryExpression = new FilterExpression();
-            queryExpression.AddCondition(new ConditionExpression("completedon",
-                                                                 ConditionOperator.Null));
+            var filterExpression = new FilterExpression();
+            filterExpression.AddCondition(new ConditionExpression("completedon",
+                                                                  ConditionOperator.Null));
 
             var query = new QueryExpression("importjob")
                 {
                     ColumnSet = new ColumnSet(true), 
-                    Criteria = queryExpression
+                    Criteria = filterExpression
                 };
 
             var jobItems = new List<JobItem>();
