@@ -96,12 +96,11 @@ namespace CRM.Solution.Import.Status
             }
 
             // The builder quotes a value that holds ';', '=' or quotes, so it stays one value.
-            var conn = new DbConnectionStringBuilder
+            return new DbConnectionStringBuilder
                 {
                     { "Url", txtOrgUrl.Text }, { "Domain", txtDomain.Text },
                     { "Username", txtLogin.Text }, { "Password", txtPassword.Text }
                 }.ConnectionString;
-            return conn;
         }
 
         /// <summary>
